@@ -100,3 +100,14 @@ namespace NinjaTrader.NinjaScript.Indicators
 		#endregion
 	}
 }
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : IndicatorBase
+	{
+		public MoneyFlowOscillator MoneyFlowOscillator(int period)
+		{
+			return CacheIndicator(Input, cached => cached.Period == period, () => new MoneyFlowOscillator { Period = period });
+		}
+	}
+}

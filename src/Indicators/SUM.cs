@@ -46,3 +46,14 @@ namespace NinjaTrader.NinjaScript.Indicators
 		}
 	}
 }
+
+namespace NinjaTrader.NinjaScript.Indicators
+{
+	public partial class Indicator : IndicatorBase
+	{
+		public SUM SUM(ISeries<double> input, int period)
+		{
+			return CacheIndicator(input, cached => cached.Period == period, () => new SUM { Period = period });
+		}
+	}
+}
