@@ -58,6 +58,11 @@ namespace NinjaTrader.NinjaScript
 			T value;
 			return source != null ? source(barIndex) : values.TryGetValue(barIndex, out value) ? value : default(T);
 		}
+
+		public bool IsValidDataPointAt(int barIndex)
+		{
+			return values.ContainsKey(barIndex);
+		}
 	}
 
 	/// <summary>
