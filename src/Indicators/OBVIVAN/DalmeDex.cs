@@ -116,14 +116,11 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                         PlaySound(SellSoundFile);
                     }
                 }
-                if (nPlayCount == 1)
+                if (bDownColor == false)
                 {
-                    if (bDownColor == false)
-                    {
-                        bUpColor = false;
-                        bDownColor = true;
-                        bHit = false;
-                    }
+                    bUpColor = false;
+                    bDownColor = true;
+                    bHit = false;
                 }
                 BackBrush = eDownSensitivityColor;
                 Brush bgBrush = BackBrush.Clone();
