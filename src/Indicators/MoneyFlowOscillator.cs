@@ -21,8 +21,8 @@ namespace NinjaTrader.NinjaScript.Indicators
 	{
 		private Series<double> mfv;
 
-		private double dvs;
-		private double mltp;
+		private double divisor;
+		private double multiplier;
 
 		protected override void OnStateChange()
 		{
@@ -50,15 +50,15 @@ namespace NinjaTrader.NinjaScript.Indicators
             {
                 // Divisor is the two-bar overlap width; 0.00001 replaces zero so the division
                 // below cannot fail.
-                dvs = High[0] - Low[1] + (High[1] - Low[0]) == 0 ? 0.00001 : High[0] - Low[1] + (High[1] - Low[0]);
+                divisor = High[0] - Low[1] + (High[1] - Low[0]) == 0 ? 0.00001 : High[0] - Low[1] + (High[1] - Low[0]);
                 // A full gap below the prior bar gives -1, above gives +1; otherwise e.g. H0=10,
-                // L1=8, H1=11, L0=9 gives dvs 4 and (2 - 2) / 4 = 0.
-                mltp = Math.Round(High[0] < Low[1] ? -1 : Low[0] > High[1] ? 1 : (High[0] - Low[1] - (High[1] - Low[0])) / dvs, 2);
+                // L1=8, H1=11, L0=9 gives divisor 4 and (2 - 2) / 4 = 0.
+                multiplier = Math.Round(High[0] < Low[1] ? -1 : Low[0] > High[1] ? 1 : (High[0] - Low[1] - (High[1] - Low[0])) / divisor, 2);
 
                 #region Crypto currency
                 // Crypto volume is converted so that mfv and the volume sum below use the same
                 // units.
-                mfv[0] = mltp * (Instrument.MasterInstrument.InstrumentType == InstrumentType.CryptoCurrency ? NinjaTrader.Core.Globals.ToCryptocurrencyVolume((long)Volume[0]) : Volume[0]);
+                mfv[0] = multiplier * (Instrument.MasterInstrument.InstrumentType == InstrumentType.CryptoCurrency ? NinjaTrader.Core.Globals.ToCryptocurrencyVolume((long)Volume[0]) : Volume[0]);
                 #endregion
 
                 // Until Period bars exist the plot value is not set.
