@@ -103,7 +103,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
                 bgBrush.Freeze();
                 BackBrush = bgBrush;
             }
-            else if (moneyFlow < -1 * dSensitivity)
+            else if (moneyFlow < -dSensitivity)
             {
                 nPlayCount++;
                 if (nPlayCount == 1)
@@ -138,7 +138,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 
             // A dip below minus BounceArea while the up colour is active is marked under the bar's
             // low.
-            if (moneyFlow < -1 * dBounceArea)
+            if (moneyFlow < -dBounceArea)
             {
                 if (bUpColor)
                 {
@@ -159,7 +159,7 @@ namespace NinjaTrader.NinjaScript.Indicators.OBVIVAN
 
             // Mirror case: a rise above BounceArea while the down colour is active is marked over
             // the high.
-            if (moneyFlow > 1 * dBounceArea)
+            if (moneyFlow > dBounceArea)
             {
                 if (bDownColor)
                 {
